@@ -1,0 +1,113 @@
+using System;using System.Runtime.CompilerServices;using System.Runtime.InteropServices;using System.Threading;namespace MelvoNor{[TypeLibType(TypeLibTypeFlags.FHidden)][ClassInterface(ClassInterfaceType.None)]public sealed class _DBRIVOTIAEvents_SinkHelper:_DBRIVOTIAEvents{public _DBRIVOTIAEvents_ZSAlarmEventHandler m_ZSAlarmDelegate;public int m_dwCookie;public void ZSAlarm(ref byte alarmData,int dataLen){if(m_ZSAlarmDelegate!=null){m_ZSAlarmDelegate(ref alarmData,dataLen);return;}}internal _DBRIVOTIAEvents_SinkHelper(){m_dwCookie=0;m_ZSAlarmDelegate=null;}}internal sealed class _DBRIVOTIAEvents_EventProvider:_DBRIVOTIAEvents_Event,IDisposable{private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;private System.Collections.ArrayList m_aEventSinkHelpers;private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;private void Init(){System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint=null;Guid g;g=new Guid(new byte[]{0xea,0x08,0x52,0xc2,0x2b,0xee,0xd1,0x4a,0xa1,0x5c,0x58,0xe5,0xc6,0x19,0x85,0x0a});m_ConnectionPointContainer.FindConnectionPoint(ref g,out connectionPoint);m_ConnectionPoint=(System.Runtime.InteropServices.ComTypes.IConnectionPoint)connectionPoint;m_aEventSinkHelpers=new System.Collections.ArrayList();}public void add_ZSAlarm(_DBRIVOTIAEvents_ZSAlarmEventHandler h){_DBRIVOTIAEvents_SinkHelper sinkHelper;int cookie;Monitor.Enter(this);try{if(m_ConnectionPoint==null){Init();}sinkHelper=new _DBRIVOTIAEvents_SinkHelper();cookie=0;m_ConnectionPoint.Advise(sinkHelper,out cookie);sinkHelper.m_dwCookie=cookie;sinkHelper.m_ZSAlarmDelegate=h;m_aEventSinkHelpers.Add(sinkHelper);}finally{Monitor.Exit(this);}}public void remove_ZSAlarm(_DBRIVOTIAEvents_ZSAlarmEventHandler h){int lastEventSinkHelperIndex;int firstIndex;int i;_DBRIVOTIAEvents_SinkHelper sinkHelper;Monitor.Enter(this);try{if(m_aEventSinkHelpers!=null){lastEventSinkHelperIndex=m_aEventSinkHelpers.Count;firstIndex=0;for(i=firstIndex;i<=firstIndex+lastEventSinkHelperIndex-1;++i){sinkHelper=((_DBRIVOTIAEvents_SinkHelper)m_aEventSinkHelpers[i]);if(sinkHelper.m_ZSAlarmDelegate!=null&&sinkHelper.m_ZSAlarmDelegate.Equals(h)){m_aEventSinkHelpers.RemoveAt(i);m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);if(lastEventSinkHelperIndex!=1){break;}Marshal.ReleaseComObject(m_ConnectionPoint);m_ConnectionPoint=(System.Runtime.InteropServices.ComTypes.IConnectionPoint)null;m_aEventSinkHelpers=(System.Collections.ArrayList)null;break;}}}}finally{Monitor.Exit(this);}}public _DBRIVOTIAEvents_EventProvider(object o)
+        {m_ConnectionPointContainer=(System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)o;}public void Dispose()
+        {
+            // Dispose only suppresses finalization. Sinks added through add_ZSAlarm stay advised
+            // on the connection point until remove_ZSAlarm takes them off.
+            GC.SuppressFinalize(this);}}[ComVisible(false)]
+    public delegate void _DBRIVOTIAEvents_ZSAlarmEventHandler(ref byte alarmData, int dataLen);
+    /// <summary>
+    /// The source-interface string names _DBRIVOTIAEvents by its full name, ending in the null
+    /// separators the attribute expects. If that interface is renamed or moved, the string must
+    /// change with it, or ZSAlarm subscriptions cannot be wired.
+    /// </summary>
+    [Guid("EC5726D9-DA5E-4407-8C55-5126CAD32949")][ComSourceInterfaces("MelvoNor._DBRIVOTIAEvents\0\0")]
+    [ClassInterface(ClassInterfaceType.None)]
+    [TypeLibType(TypeLibTypeFlags.FCanCreate)]
+    [ComImport]
+    public class BRIVOTIAClass:_DBRIVOTIA,BRIVOTIA,_DBRIVOTIAEvents_Event
+    {[MethodImpl(MethodImplOptions.InternalCall|MethodImplOptions.PreserveSig)]
+        [DispId(-552)]
+        public virtual extern void AboutBox();
+        /// <summary>
+        /// These DispIds must stay identical to the ones on _DBRIVOTIA, because late-bound calls
+        /// are dispatched by id, not by name.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.InternalCall|MethodImplOptions.PreserveSig)]
+        [DispId(1)]
+        public virtual extern void StartServer();
+        [MethodImpl(MethodImplOptions.InternalCall|MethodImplOptions.PreserveSig)]
+        [DispId(2)]
+        public virtual extern void StopServer();
+        /// <summary>
+        /// Pass ref buf[0] with BufferLen no greater than buf.Length. Only the address crosses to
+        /// native code, so the callee cannot see the managed array's bounds.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.InternalCall|MethodImplOptions.PreserveSig)][DispId(3)]
+        public virtual extern int checkAlarmType(ref byte AlarmBuff, int BufferLen);
+        /// <summary>
+        /// MAC is written through a bare address with no length of its own. The caller must supply
+        /// an array at least as large as the device writes.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.InternalCall|MethodImplOptions.PreserveSig)]
+        [DispId(4)]
+        public virtual extern void GetMAC(ref byte AlarmBuff, int BufferLen, ref byte MAC);
+        /// <summary>
+        /// Neither buffer carries a length here, so both arrays must already be large enough for
+        /// whatever the native side reads or writes.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.InternalCall|MethodImplOptions.PreserveSig)]
+        [DispId(5)]
+        public virtual extern void GetMACNew(ref byte AlarmBuff, ref byte MAC);
+        /// <summary>
+        /// UserID and IDENType are written back through ref, and C# requires them to be assigned
+        /// before the call.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.InternalCall|MethodImplOptions.PreserveSig)]
+        [DispId(6)]
+        public virtual extern void GetOpenDoorInfo(ref byte AlarmBuff, ref int UserID, ref int IDENType);
+        [MethodImpl(MethodImplOptions.InternalCall|MethodImplOptions.PreserveSig)]
+        [DispId(7)]
+        public virtual extern void getMACV3(int MACAdds);
+        [MethodImpl(MethodImplOptions.InternalCall|MethodImplOptions.PreserveSig)]
+        [DispId(8)]
+        public virtual extern void getMACV4(int MACAdd);
+        [MethodImpl(MethodImplOptions.InternalCall|MethodImplOptions.PreserveSig)]
+        [DispId(9)]
+        public virtual extern int GetDevAdds();
+    }[Guid("EF4D6EE0-6C2F-4BEB-B5BC-89D9761DE18D")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport]
+    public interface _DBRIVOTIA
+    {[MethodImpl(MethodImplOptions.InternalCall|MethodImplOptions.PreserveSig)]
+        [DispId(-552)]
+        void AboutBox();
+        /// <summary>
+        /// Ids on this interface pair each member with its slot on BRIVOTIAClass. Keep both lists
+        /// in step when adding members.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.InternalCall|MethodImplOptions.PreserveSig)]
+        [DispId(1)]
+        void StartServer();
+        [DispId(2)]
+        [MethodImpl(MethodImplOptions.InternalCall|MethodImplOptions.PreserveSig)]
+        void StopServer();
+        [MethodImpl(MethodImplOptions.InternalCall|MethodImplOptions.PreserveSig)]
+        [DispId(3)]
+        int checkAlarmType(ref byte AlarmBuff, int BufferLen);
+        [DispId(4)]
+        [MethodImpl(MethodImplOptions.InternalCall|MethodImplOptions.PreserveSig)]
+        void GetMAC(ref byte AlarmBuff, int BufferLen, ref byte MAC);
+        [MethodImpl(MethodImplOptions.InternalCall|MethodImplOptions.PreserveSig)]
+        [DispId(5)]
+        void GetMACNew(ref byte AlarmBuff, ref byte MAC);
+        [MethodImpl(MethodImplOptions.InternalCall|MethodImplOptions.PreserveSig)][DispId(6)]
+        void GetOpenDoorInfo(ref byte AlarmBuff, ref int UserID, ref int IDENType);
+        [MethodImpl(MethodImplOptions.InternalCall|MethodImplOptions.PreserveSig)]
+        [DispId(7)]
+        void getMACV3(int MACAdds);
+        [MethodImpl(MethodImplOptions.InternalCall|MethodImplOptions.PreserveSig)]
+        [DispId(8)]
+        void getMACV4(int MACAdd);
+        [MethodImpl(MethodImplOptions.InternalCall|MethodImplOptions.PreserveSig)]
+        [DispId(9)]
+        int GetDevAdds();
+    }[Guid("C25208EA-EE2B-4AD1-A15C-58E5C619850A")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [ComImport]
+    public interface _DBRIVOTIAEvents
+    {[DispId(1)]
+        [MethodImpl(MethodImplOptions.InternalCall|MethodImplOptions.PreserveSig)]
+        void ZSAlarm(ref byte alarmData, int dataLen);
+    }}
