@@ -50,7 +50,7 @@ namespace MelvoNor.Tests
         }
 
         [Fact]
-        public void ProviderAdvisesASinkPerHandlerAndUnadvisesOnlyTheRemovedOne()
+        public void ProviderAdvisesASinkPerHandlerUnadvisesOnlyTheRemovedOneAndTheRestOnDispose()
         {
             ComEventInterfaceAttribute attribute = (ComEventInterfaceAttribute)Attribute.GetCustomAttribute(
                 typeof(_DBRIVOTIAEvents_Event), typeof(ComEventInterfaceAttribute));
@@ -74,6 +74,10 @@ namespace MelvoNor.Tests
 
             Assert.Equal(new[] { "7/1" }, first);
             Assert.Equal(new[] { "7/1", "9/4" }, second);
+
+            // Disposing the provider with a handler still subscribed unadvises its sink too.
+            ((IDisposable)events).Dispose();
+            Assert.Equal(new[] { 1, 2 }, point.unadvised);
         }
     }
 }
