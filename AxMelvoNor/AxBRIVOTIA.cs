@@ -44,7 +44,7 @@ namespace AxMelvoNor
         /// </summary>
         public virtual void AboutBox()
         {
-            if ((this.ocx == null))
+            if (this.ocx == null)
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("AboutBox", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
@@ -56,7 +56,7 @@ namespace AxMelvoNor
         /// </summary>
         public virtual void StartServer()
         {
-            if ((this.ocx == null))
+            if (this.ocx == null)
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("StartServer", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
@@ -68,7 +68,7 @@ namespace AxMelvoNor
         /// </summary>
         public virtual void StopServer()
         {
-            if ((this.ocx == null))
+            if (this.ocx == null)
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("StopServer", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
@@ -80,13 +80,12 @@ namespace AxMelvoNor
         /// </summary>
         public virtual int checkAlarmType(ref byte alarmBuff, int bufferLen)
         {
-            if ((this.ocx == null))
+            if (this.ocx == null)
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("checkAlarmType", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // The control's result is returned without checking or mapping.
-            int returnValue = this.ocx.checkAlarmType(ref alarmBuff, bufferLen);
-            return returnValue;
+            return this.ocx.checkAlarmType(ref alarmBuff, bufferLen);
         }
         
         /// <summary>
@@ -94,7 +93,7 @@ namespace AxMelvoNor
         /// </summary>
         public virtual void GetMAC(ref byte alarmBuff, int bufferLen, ref byte mAC)
         {
-            if ((this.ocx == null))
+            if (this.ocx == null)
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetMAC", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
@@ -106,7 +105,7 @@ namespace AxMelvoNor
         /// </summary>
         public virtual void GetMACNew(ref byte alarmBuff, ref byte mAC)
         {
-            if ((this.ocx == null))
+            if (this.ocx == null)
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetMACNew", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
@@ -118,7 +117,7 @@ namespace AxMelvoNor
         /// </summary>
         public virtual void GetOpenDoorInfo(ref byte alarmBuff, ref int userID, ref int iDENType)
         {
-            if ((this.ocx == null))
+            if (this.ocx == null)
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetOpenDoorInfo", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
@@ -130,7 +129,7 @@ namespace AxMelvoNor
         /// </summary>
         public virtual void getMACV3(int mACAdds)
         {
-            if ((this.ocx == null))
+            if (this.ocx == null)
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("getMACV3", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
@@ -142,7 +141,7 @@ namespace AxMelvoNor
         /// </summary>
         public virtual void getMACV4(int mACAdd)
         {
-            if ((this.ocx == null))
+            if (this.ocx == null)
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("getMACV4", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
@@ -154,12 +153,11 @@ namespace AxMelvoNor
         /// </summary>
         public virtual int GetDevAdds()
         {
-            if ((this.ocx == null))
+            if (this.ocx == null)
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetDevAdds", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int returnValue = this.ocx.GetDevAdds();
-            return returnValue;
+            return this.ocx.GetDevAdds();
         }
         
         /// <summary>
@@ -213,7 +211,7 @@ namespace AxMelvoNor
                 // If GetOcx fails or returns an object without _DBRIVOTIA, the exception is
                 // swallowed and ocx stays null, so the failure only shows later as
                 // InvalidActiveXStateException from the first method call.
-                this.ocx = ((MelvoNor._DBRIVOTIA)(this.GetOcx()));
+                this.ocx = (MelvoNor._DBRIVOTIA)this.GetOcx();
             }
             catch (System.Exception)
             {
@@ -227,7 +225,7 @@ namespace AxMelvoNor
         internal void RaiseOnZSAlarm(object sender, _DBRIVOTIAEvents_ZSAlarmEvent e)
         {
 			// An alarm that arrives with no subscriber is dropped without error.
-			if ((this.ZSAlarm != null))
+			if (this.ZSAlarm != null)
 			{
 				this.ZSAlarm(sender, e);
 			}
